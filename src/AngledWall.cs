@@ -5,6 +5,7 @@ using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.HighLevel.GameEngine2D;
 using Sce.PlayStation.HighLevel.GameEngine2D.Base;
 using Sce.PlayStation.HighLevel.UI;
+using Math = System.Math;
 
 namespace Bounce
 {

@@ -35,7 +35,7 @@ namespace Bounce
 			if (item is HighScore) {
 				HighScore sampleListItem = item as HighScore;
 				bool lockTaken = false;
-				Ball ball;				
+				Ball ball = null;				
 				try{
 					// Holds AppMain.ball's monitor only while reading the name, so it only
 					// excludes code that locks the same object.
