@@ -124,6 +124,7 @@ namespace Bounce
             TryPlaySong("bouncevox.mp3");
             
             UISystem.Initialize(c);
+            UISystem.SetScene(new LoadScreen());
             
             ball = new Ball();
             ball.Position = new Vector2(width/2, height/2);
@@ -136,6 +137,7 @@ namespace Bounce
             scene.AddChild(bat);
             
             scene.render();
+            UISystem.Render();
             
             Director.Instance.GL.Context.SwapBuffers();
             Director.Instance.PostSwap();
@@ -431,7 +433,7 @@ namespace Bounce
         {
             gamevalues.gameReset();
             gamevalues.inGame = false;
-            challengeGameValues.isChallengeRunning = true;
+            challengeGameValues.deaths = 0;
             challengeGameValues.UpdateLevel(1);
             // The ball starts a third of the way up the screen, pointing straight down at -PI/2
             // radians. Veloceraptor is then called, and waitForButton holds the ball until the

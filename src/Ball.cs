@@ -491,7 +491,7 @@ namespace Bounce
 					v1Rot.X = rightX2 + (center.X * 1.1f);
 					if (bounceGracePeriod)
 					{
-						this.rotation = Bat.bat.rotation;
+						this.rotation = Bat.bat.rotation - (float)Math.PI;
 					}
 				}
 				else
@@ -499,7 +499,7 @@ namespace Bounce
 					v1Rot.X = leftX2 - (center.X * 1.1f);
 					if (bounceGracePeriod)
 					{
-						this.rotation = Bat.bat.rotation - (float)Math.PI;
+						this.rotation = Bat.bat.rotation;
 					}
 				}
 				

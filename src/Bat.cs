@@ -185,7 +185,7 @@ namespace Bounce
 			if ((buttons & GamePadButtons.Left) != 0 && base.Position.X > center.X * 1.2f)
 			{
 				// Inc bat pos and clamp within screen area
-				speed = this.speed * speedup;
+				speed = -this.speed * speedup;
 			}
 			else if (GamePad.GetData(0).AnalogLeftX < -0.15f && base.Position.X > center.X * 1.2f)
 			{
@@ -193,7 +193,7 @@ namespace Bounce
 			}
 			else if (AppMain.touchedThisRound0 && AppMain.touchState1.Y < 200.0f && AppMain.touchedThisRound1 == false && AppMain.touchState1.X < position.X - center.X * 1.2f)
 			{
-				speed = this.speed * speedup;
+				speed = -this.speed * speedup;
 			}
 
 			if ((buttons & GamePadButtons.Right) != 0 && base.Position.X < AppMain.width - center.X * 1.2f)
@@ -231,12 +231,12 @@ namespace Bounce
 			{
 				// Rotate bat clockwise
 
-				rotation = 0.1f;
+				rotation = -0.1f;
 			}
 
 			if (GamePad.GetData(0).AnalogRightX * GamePad.GetData(0).AnalogRightX > 0.15f * 0.15f)
 			{
-				rotation = 0.12f * GamePad.GetData(0).AnalogRightX;
+				rotation = -0.12f * GamePad.GetData(0).AnalogRightX;
 			}
 
 			// For 3D touch

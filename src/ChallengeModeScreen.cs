@@ -171,6 +171,8 @@ namespace Bounce
 			// The panel must be attached to RootWidget before layout so the scene owns every
 			// widget made above.
 			RootWidget.AddChildLast (MainPanel);
+			Showing += new EventHandler (onShowing);
+			Shown += new EventHandler (onShown);
 		
 			
 			// Layout must come after the widgets are made and added, since it sets their positions

@@ -50,7 +50,6 @@ namespace Bounce
 			YourScoreText.Name = "YourScoreText";
 			NoSubmit = new Button();
 			NoSubmit.Name = "NoSubmit";
-			NoSubmit.ButtonAction += AppMain.DontSubmitAction;
 			Panel_1 = new Panel();
 			Panel_1.Name = "Panel_1";
 

@@ -988,7 +988,7 @@ namespace Bounce
 				wallList21.AddChild(challengeCross);
 			}
 			Warper warper79 = new Warper(new Vector2(390, 280), ball);
-			new ChallengeGrandma(new Vector2(700, 280), ball, 0.8f, null);
+			list63.Add(new ChallengeGrandma(new Vector2(700, 280), ball, 0.8f, null));
 			list63.Add(warper79);
 			list63.Add(wallList21);
 			Label label27 = new Label("No? Please. I'm begging you.", AppMain.fontMap);

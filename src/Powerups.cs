@@ -254,7 +254,7 @@ namespace Bounce
 				this.scene.AddChild (po);
 				Scheduler.Instance.ScheduleUpdateForTarget (po, 3, false);
 				
-			} else if (power == 11 && this.powers [(int)PowerType.BatSpeedup] == null && !PowerController.powerActive [(int)PowerType.BatSpeedup]) {
+			} else if (power == 12 && this.powers [(int)PowerType.BatSpeedup] == null && !PowerController.powerActive [(int)PowerType.BatSpeedup]) {
 				Powerup po = new Powerup (PowerType.BatSpeedup, random.Next (3, 10), this.bat, this.ball);
 				this.powers [(int)PowerType.BatSpeedup] = po;
 				po.CenterSprite ();
@@ -292,6 +292,7 @@ namespace Bounce
 				// Runs once per slot, so the flag and timer resets repeat. Repeating them leaves
 				// the same result.
 				this.ballVoodooPlayed = false;
+				AppMain.gamevalues.pointMultiplier = 1;
 				PowerController.powerActive [(int)PowerType.DoublePoints] = false;
 				PowerController.powerActive [(int)PowerType.BallVoodoo] = false;
 				PowerController.powerActive [(int)PowerType.BatSpeedup] = false;

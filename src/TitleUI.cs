@@ -16,6 +16,7 @@ namespace Bounce
 		private Button StartButton;
 		private Panel MainPanel;
 		private Button InfinityMode;
+		private Button QuitButton;
 		private LayoutOrientation _currentLayoutOrientation;
 
 		private void InitializeWidget ()
@@ -42,6 +43,8 @@ namespace Bounce
 			StartButton.Name = "StartButton";
 			InfinityMode = new Button();
 			InfinityMode.Name = "InfinityMode";
+			QuitButton = new Button();
+			QuitButton.Name = "QuitButton";
 			MainPanel = new Panel();
 			MainPanel.Name = "MainPanel";
 			ImageBox_1.Image = new ImageAsset("/Application/assets/stscreen4.png");
@@ -71,6 +74,9 @@ namespace Bounce
 			InfinityMode.TextColor = new UIColor(0f, 0f, 0f, 1f);
 			InfinityMode.TextFont = new UIFont(FontAlias.System, 25*AppMain.rwidth/AppMain.width, FontStyle.Bold);
 			InfinityMode.TextShadow = new TextShadowSettings{ Color = new UIColor(1.0f, 1.0f, 1.0f, 0.498039186f), HorizontalOffset = 2.0f, VerticalOffset = 2.0f};
+			QuitButton.TextColor = new UIColor(0f, 0f, 0f, 1f);
+			QuitButton.TextFont = new UIFont(FontAlias.System, 25*AppMain.rwidth/AppMain.width, FontStyle.Bold);
+			QuitButton.TextShadow = new TextShadowSettings{ Color = new UIColor(1.0f, 1.0f, 1.0f, 0.498039186f), HorizontalOffset = 2.0f, VerticalOffset = 2.0f};
 			MainPanel.BackgroundColor = new UIColor(0.6f, 0.6f, 0.6f, 1f);
 			// With clipping on, any child that extends past the panel's bounds is cut off at its
 			// edge.
@@ -84,7 +90,11 @@ namespace Bounce
 			MainPanel.AddChildLast(ChallengeMode);
 			MainPanel.AddChildLast(StartButton);
 			MainPanel.AddChildLast(InfinityMode);
+			MainPanel.AddChildLast(QuitButton);
 			RootWidget.AddChildLast(MainPanel);
+
+			Showing += new EventHandler(onShowing);
+			Shown += new EventHandler(onShown);
 
 			// Layout runs before UpdateLanguage, which assigns all the label and button text.
 			this.SetWidgetLayout(orientation);
@@ -159,7 +169,7 @@ namespace Bounce
 					ChallengeMode.Visible = true;
 					// The sideways buttons form one column at x 639. From top to bottom: Start
 					// 193, Challenge 257, How To Play 319, High Scores 383, Infinity 447. Each is
-					// 56 tall, so the gaps are about 6 to 8 units.
+					// 56 tall, so the gaps are about 6 to 8 units. Quit sits above Start at 129.
 					StartButton.SetPosition(639f, 193f);
 					StartButton.SetSize(214f, 56f);
 					StartButton.Anchors = Anchors.None;
@@ -168,6 +178,10 @@ namespace Bounce
 					InfinityMode.SetSize(214f, 56f);
 					InfinityMode.Anchors = Anchors.None;
 					InfinityMode.Visible = true;
+					QuitButton.SetPosition(639f, 129f);
+					QuitButton.SetSize(214f, 56f);
+					QuitButton.Anchors = Anchors.None;
+					QuitButton.Visible = true;
 					MainPanel.SetPosition(0f, 0f);
 					MainPanel.SetSize(960f, 544f);
 					MainPanel.Anchors = Anchors.None;
@@ -182,10 +196,10 @@ namespace Bounce
 
 		public void UpdateLanguage ()
 		{
-			// NextDouble is in [0, 1), so after the cast truncates, selectOne is 0 to 26. A fresh
+			// NextDouble is in [0, 1), so after the cast truncates, selectOne is 0 to 27. A fresh
 			// Random is created on every call, so each call to this method can show a different
 			// tagline.
-			int selectOne = (int)(new System.Random().NextDouble() * 27);
+			int selectOne = (int)(new System.Random().NextDouble() * 28);
 			switch(selectOne) {
 			case 0:
 				{
@@ -334,6 +348,7 @@ namespace Bounce
 			ChallengeMode.Text = "Challenge Mode";
 			StartButton.Text = "Start Game";
 			InfinityMode.Text = "*Infinity Mode*";
+			QuitButton.Text = "Quit";
 		}
 
 		private void onShowing (object sender, EventArgs e)
@@ -408,6 +423,7 @@ namespace Bounce
 			ChallengeMode.ButtonAction += AppMain.HandleChallengeButtonAction;
 			this.HighScores.ButtonAction += AppMain.HandleHighScoreButtonAction;
 			InfinityMode.ButtonAction += AppMain.HandleInfinityButtonAction;
+			QuitButton.ButtonAction += AppMain.HandleQuitButtonAction;
 		}
 	}
 }
