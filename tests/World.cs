@@ -55,11 +55,14 @@ namespace Bounce.Tests
 			Device.Run("stick 0 0");
 			AppMain.gamevalues.gameReset();
 			AppMain.gamevalues.inGame = false;
+			if (AppMain.challengeGameValues.levelDictionary == null)
+				AppMain.challengeGameValues.level = 0;
 			AppMain.challengeGameValues.CleanUp();
 			AppMain.challengeGameValues.level = 0;
 			AppMain.challengeGameValues.deaths = 0;
 			AppMain.challengeGameValues.waitForButton = false;
 			AngledWall.collidedthisframe = false;
+			AppMain.touchedThisRound0 = AppMain.touchedThisRound1 = AppMain.touchedLastRound0 = AppMain.touchedLastRound1 = false;
 		}
 
 		/// <summary>A finger taps the screen point: down one frame, up the next.</summary>
