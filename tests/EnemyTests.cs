@@ -55,6 +55,7 @@ namespace Bounce.Tests
 				controller.Update();
 			Cross[] crosses = AppMain.scene.Children.OfType<Cross>().ToArray();
 			Cross hit = crosses[0];
+			ball.SetPosition(new Vector2(30, 100));
 			for (int i = 0; i < 201; i++)
 				hit.Update(0f);
 			ball.SetPosition(hit.position);

@@ -9,7 +9,7 @@ namespace Bounce.Tests
 	public class JobTests
 	{
 		const string StartGame = "wait 5\ntap 746 221\nwait 5\n";
-		const string GameOver = StartGame + "wait 30000\n";
+		const string GameOver = StartGame + "wait 60000\n";
 		const string LevelSelect = "wait 5\ntap 746 285\nwait 5\n";
 		const string ChallengeOne = LevelSelect + "tap 190 185\nwait 5\n";
 
@@ -39,7 +39,7 @@ namespace Bounce.Tests
 		[Fact]
 		public void NormalGameMovesTheBatAndEndsWhenTheLivesAreLost()
 		{
-			List<string> screens = Play.Screens(StartGame + "screen\npress Left\nwait 10\nrelease\nscreen\nwait 30000\nscreen\n");
+			List<string> screens = Play.Screens(StartGame + "screen\npress Left\nwait 10\nrelease\nscreen\nwait 60000\nscreen\n");
 			Assert.StartsWith("MainGame\n", screens[0]);
 			Assert.Contains("field Label \"Score: 0\"", screens[0]);
 			Assert.Contains("field Label \"Lives: 3\"", screens[0]);
@@ -77,8 +77,14 @@ namespace Bounce.Tests
 		[Fact]
 		public void GameOverSubmitsTheNameAndScoreAndTheyStayAfterARestart()
 		{
-			List<string> screens = Play.Screens(GameOver + "screen\ntap 480 314\nwait 3\ntype Alice\ntap 480 394\nwait 5\nscreen\n");
-			string score = Regex.Match(screens[0], "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
+			List<string> screens;
+			string score;
+			int games = 0;
+			// A game that scores nothing does not reach the table, so play until one scores.
+			do {
+				screens = Play.Screens(GameOver + "screen\ntap 480 314\nwait 3\ntype Alice\ntap 480 394\nwait 5\nscreen\n");
+				score = Regex.Match(screens[0], "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
+			} while (score == "0" && ++games < 20);
 			Assert.StartsWith("HighScoreTable\n", screens[1]);
 			Assert.Contains("row \"Alice\" \"" + score + "\"", screens[1]);
 			string again = Play.Run("wait 5\ntap 746 411\nwait 5\nscreen\n", false);
@@ -88,7 +94,7 @@ namespace Bounce.Tests
 		[Fact]
 		public void GameOverStoresAnEmptyNameAsPlayerAndDontSubmitOpensTheTable()
 		{
-			List<string> screens = Play.Screens(GameOver + "screen\ntap 480 394\nwait 5\nscreen\n" + "tap 464 508\nwait 3\ntap 746 221\nwait 5\nwait 30000\ntap 869 516\nwait 5\nscreen\n");
+			List<string> screens = Play.Screens(GameOver + "screen\ntap 480 394\nwait 5\nscreen\n" + "tap 464 508\nwait 3\n" + GameOver + "tap 869 516\nwait 5\nscreen\n");
 			string score = Regex.Match(screens[0], "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
 			Assert.Contains("row \"Player\" \"" + score + "\"", screens[1]);
 			Assert.StartsWith("HighScoreTable\n", screens[2]);

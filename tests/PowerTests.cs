@@ -102,8 +102,9 @@ namespace Bounce.Tests
 		[Fact]
 		public void CleanUpEndsEveryEffect()
 		{
-			Activate(PowerType.DoublePoints);
 			Activate(PowerType.BatSpeedup);
+			Activate(PowerType.DoublePoints);
+			Assert.Equal(2, AppMain.gamevalues.pointMultiplier);
 			controller.CleanUp();
 			Assert.Equal(1, AppMain.gamevalues.pointMultiplier);
 			Assert.DoesNotContain(true, PowerController.powerActive);
