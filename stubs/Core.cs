@@ -35,8 +35,6 @@ namespace Sce.PlayStation.Core
 		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.X, -a.Y); }
 		public static Vector2 operator *(Vector2 a, float s) { return new Vector2(a.X * s, a.Y * s); }
 		public static Vector2 operator /(Vector2 a, float s) { return new Vector2(a.X / s, a.Y / s); }
-
-		public override string ToString() { return "(" + X + "," + Y + ")"; }
 	}
 
 	public struct Vector3

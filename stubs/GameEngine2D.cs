@@ -32,28 +32,22 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 {
 	public delegate float DTween(float t);
 
+	/// <summary>Actions don't animate: running or stopping one changes nothing on its node.</summary>
 	public class ActionBase
 	{
-		public bool IsRunning { get; private set; }
-
-		internal void Run() { IsRunning = true; }
-		public void Stop() { IsRunning = false; }
+		public void Stop() { }
 	}
 
 	public class TintTo : ActionBase
 	{
-		public Vector4 TargetColor;
-		public float Duration;
 		public DTween Tween;
 
-		public TintTo(Vector4 target, float duration) { TargetColor = target; Duration = duration; }
+		public TintTo(Vector4 target, float duration) { }
 	}
 
 	public class Sequence : ActionBase
 	{
-		readonly List<ActionBase> actions = new List<ActionBase>();
-
-		public void Add(ActionBase action) { actions.Add(action); }
+		public void Add(ActionBase action) { }
 	}
 
 	public class RepeatForever : ActionBase
@@ -97,7 +91,7 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 				child.Cleanup();
 		}
 
-		public void RunAction(ActionBase action) { action.Run(); }
+		public void RunAction(ActionBase action) { }
 
 		internal virtual string Describe() { return GetType().Name; }
 	}

@@ -9,8 +9,7 @@ namespace Sce.PlayStation.Core.Input
 	[Flags]
 	public enum GamePadButtons
 	{
-		Left = 1, Up = 2, Right = 4, Down = 8, Square = 16, Cross = 32, Circle = 64, Triangle = 128,
-		L = 256, R = 512, Start = 1024, Select = 2048
+		Left = 1, Up = 2, Right = 4, Down = 8, Square = 16, Cross = 32, Circle = 64, Triangle = 128, Start = 256
 	}
 
 	public struct GamePadData
@@ -25,7 +24,7 @@ namespace Sce.PlayStation.Core.Input
 		public static GamePadData GetData(int deviceIndex) { return Device.Pad; }
 	}
 
-	public enum TouchStatus { None, Down, Up, Move, Canceled }
+	public enum TouchStatus { None, Down, Up, Move }
 
 	/// <summary>X and Y are normalised to -0.5..0.5 across the screen, Y pointing down.</summary>
 	public struct TouchData

@@ -17,9 +17,9 @@ namespace Sce.PlayStation.HighLevel.UI
 	public enum Anchors { None = 0, Height = 1, Width = 2 }
 
 	public enum LineBreak { Character, Word }
-	public enum HorizontalAlignment { Left, Center, Right }
-	public enum VerticalAlignment { Top, Middle, Bottom }
-	public enum TextTrimming { None, EllipsisWord }
+	public enum HorizontalAlignment { Center }
+	public enum VerticalAlignment { Top }
+	public enum TextTrimming { EllipsisWord }
 	public enum ImageScaleType { Center }
 	public enum ScrollBarVisibility { ScrollableVisible }
 
@@ -42,12 +42,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		public float VerticalOffset;
 	}
 
-	public class TouchEventArgs : EventArgs
-	{
-		public TouchData Touch;
-
-		public TouchEventArgs(TouchData touch) { Touch = touch; }
-	}
+	public class TouchEventArgs : EventArgs { }
 
 	public class Widget
 	{
@@ -72,7 +67,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		internal virtual void OnTouch(TouchData touch, Widget pressed)
 		{
 			if (TouchEventReceived != null)
-				TouchEventReceived(this, new TouchEventArgs(touch));
+				TouchEventReceived(this, new TouchEventArgs());
 		}
 
 		/// <summary>The text line for the screen, or null for a widget that shows no text.</summary>
@@ -98,7 +93,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		{
 			base.OnTouch(touch, pressed);
 			if (touch.Status == TouchStatus.Up && pressed == this && ButtonAction != null)
-				ButtonAction(this, new TouchEventArgs(touch));
+				ButtonAction(this, new TouchEventArgs());
 		}
 
 		internal override string Describe() { return "Button \"" + Text + "\""; }
