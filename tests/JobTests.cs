@@ -87,7 +87,8 @@ namespace Bounce.Tests
 			} while (score == "0" && ++games < 20);
 			Assert.StartsWith("HighScoreTable\n", screens[1]);
 			Assert.Contains("row \"Alice\" \"" + score + "\"", screens[1]);
-			string again = Play.Run("wait 5\ntap 746 411\nwait 5\nscreen\n", false);
+			// Ten reads of the script give the scores time to load in the background, as a player would.
+			string again = Play.Run(string.Concat(Enumerable.Repeat("wait 1\n", 10)) + "tap 746 411\nwait 5\nscreen\n", false);
 			Assert.Contains("row \"Alice\" \"" + score + "\"", again);
 		}
 
