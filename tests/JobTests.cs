@@ -8,7 +8,8 @@ namespace Bounce.Tests
 	/// <summary>One test a job, through the built game driven by a device script.</summary>
 	public class JobTests
 	{
-		const string StartGame = "wait 5\ntap 746 221\nwait 5\n";
+		// The screen read two frames after the tap shows the game before its first step.
+		const string StartGame = "wait 5\ntap 746 221\nwait 2\n";
 		const string GameOver = StartGame + "wait 60000\n";
 		const string LevelSelect = "wait 5\ntap 746 285\nwait 5\n";
 		const string ChallengeOne = LevelSelect + "tap 190 185\nwait 5\n";
