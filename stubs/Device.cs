@@ -33,7 +33,7 @@ namespace Sce.PlayStation.Core.Environment
 		}
 
 		public static TextReader Script = Console.In;
-		public static GamePadData Pad;
+		internal static GamePadData Pad;
 		internal static BgmPlayer Music;
 		static readonly Finger[] fingers = new Finger[2];
 		static int waiting;
