@@ -69,8 +69,9 @@ namespace Sce.PlayStation.Core.Environment
 				return false;
 			switch (words[0]) {
 			case "wait":
-				waiting = Math.Max(int.Parse(words[1]) - 1, 0);
-				return int.Parse(words[1]) > 0;
+				int frames = int.Parse(words[1]);
+				waiting = Math.Max(frames - 1, 0);
+				return frames > 0;
 			case "tap":
 				Put(0, words, true);
 				break;
@@ -150,9 +151,10 @@ namespace Sce.PlayStation.Core.Environment
 			return text.ToString();
 		}
 
-		internal static string Number(float value)
+		/// <summary>A screen line's point: "X,Y", each rounded to a tenth.</summary>
+		internal static string Point(float x, float y)
 		{
-			return Math.Round(value, 1).ToString(CultureInfo.InvariantCulture);
+			return Math.Round(x, 1).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(y, 1).ToString(CultureInfo.InvariantCulture);
 		}
 	}
 }

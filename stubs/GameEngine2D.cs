@@ -234,7 +234,7 @@ namespace Sce.PlayStation.HighLevel.GameEngine2D
 			foreach (Node child in node.Children.ToArray()) {
 				Vector2 at = origin + child.Position;
 				text.Append("field ").Append(child.Describe()).Append(' ')
-					.Append(Device.Number(at.X)).Append(',').Append(Device.Number(at.Y)).Append('\n');
+					.Append(Device.Point(at.X, at.Y)).Append('\n');
 				Describe(text, child, at);
 			}
 		}

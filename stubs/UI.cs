@@ -334,7 +334,7 @@ namespace Sce.PlayStation.HighLevel.UI
 			string line = widget.Describe();
 			if (line != null && left < GraphicsContext.ScreenWidth && top < GraphicsContext.ScreenHeight
 				&& left + widget.Width > 0 && top + widget.Height > 0)
-				text.Append(line).Append(' ').Append(Device.Number(left)).Append(',').Append(Device.Number(top)).Append('\n');
+				text.Append(line).Append(' ').Append(Device.Point(left, top)).Append('\n');
 			if (widget is ListPanel) {
 				foreach (ListPanelItem item in ((ListPanel)widget).Items) {
 					text.Append("row");

@@ -14,6 +14,12 @@ namespace Bounce.Tests
 		const string LevelSelect = "wait 5\ntap 746 285\nwait 5\n";
 		const string ChallengeOne = LevelSelect + "tap 190 185\nwait 5\n";
 
+		/// <summary>The score on the submit screen.</summary>
+		static string Score(string submit)
+		{
+			return Regex.Match(submit, "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
+		}
+
 		[Fact]
 		public void StartUpShowsTheTitleWithItsButtonsTaglineFieldAndMusic()
 		{
@@ -84,7 +90,7 @@ namespace Bounce.Tests
 			// A game that scores nothing does not reach the table, so play until one scores.
 			do {
 				screens = Play.Screens(GameOver + "screen\ntap 480 314\nwait 3\ntype Alice\ntap 480 394\nwait 5\nscreen\n");
-				score = Regex.Match(screens[0], "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
+				score = Score(screens[0]);
 			} while (score == "0" && ++games < 20);
 			Assert.StartsWith("HighScoreTable\n", screens[1]);
 			Assert.Contains("row \"Alice\" \"" + score + "\"", screens[1]);
@@ -97,7 +103,7 @@ namespace Bounce.Tests
 		public void GameOverStoresAnEmptyNameAsPlayerAndDontSubmitOpensTheTable()
 		{
 			List<string> screens = Play.Screens(GameOver + "screen\ntap 480 394\nwait 5\nscreen\n" + "tap 464 508\nwait 3\n" + GameOver + "tap 869 516\nwait 5\nscreen\n");
-			string score = Regex.Match(screens[0], "^Label \"(\\d+)\"", RegexOptions.Multiline).Groups[1].Value;
+			string score = Score(screens[0]);
 			Assert.Contains("row \"Player\" \"" + score + "\"", screens[1]);
 			Assert.StartsWith("HighScoreTable\n", screens[2]);
 		}
