@@ -20,6 +20,7 @@ namespace Bounce.Tests
 
 		public static void CleanSave()
 		{
+			Directory.CreateDirectory("/Documents");
 			File.Delete("/Documents/hsavedata.dat");
 			File.Delete("/Documents/temp.dat");
 		}
