@@ -60,6 +60,7 @@ namespace Bounce
         public static Sce.PlayStation.HighLevel.GameEngine2D.Scene scene;
 
         static BgmPlayer songPlayer;
+        static Bgm song;
 
         public static void loadscores()
         {
@@ -90,6 +91,7 @@ namespace Bounce
         	c = new GraphicsContext();
         	Texture2D texture = new Texture2D("/Application/content/loading.png", false);
         	SimpleSprite loadingScreen = new SimpleSprite(c, texture);
+        	c.Clear();
         	loadingScreen.Render();
         	c.SwapBuffers();
         	loadingScreen = null;
@@ -365,8 +367,11 @@ namespace Bounce
 				if (songPlayer != null)
 					songPlayer.Dispose(); // You can't use a song player that has been used by
 						// another song (it will not play if you try)
+				if (song != null)
+					song.Dispose();
 				Bgm newSong = new Bgm("/Application/content/" + songName);
 				songPlayer = newSong.CreatePlayer();
+				song = newSong;
 				
 				songPlayer.Play();
 				

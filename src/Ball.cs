@@ -214,7 +214,7 @@ namespace Bounce
 							position.X += 12.0f;
 						}
 
-						if ((buttons & GamePadButtons.Square) != 0 || (AppMain.touchedThisRound0 == true && AppMain.touchState1.Y > 200.0f && AppMain.touchState1.X < position.X - 20.0f))
+						if ((buttons & GamePadButtons.Square) != 0 || (AppMain.touchedThisRound0 == true && AppMain.touchState1.Y <= 200.0f && AppMain.touchState1.X < position.X - 20.0f))
 						{
 							position.X -= 12.0f;
 						}

@@ -191,7 +191,7 @@ namespace Bounce
 			{
 				speed = (this.speed * speedup * GamePad.GetData(0).AnalogLeftX);
 			}
-			else if (AppMain.touchedThisRound0 && AppMain.touchState1.Y < 200.0f && AppMain.touchedThisRound1 == false && AppMain.touchState1.X < position.X - center.X * 1.2f)
+			else if (AppMain.touchedThisRound0 && AppMain.touchState1.Y < 200.0f && AppMain.touchedThisRound1 == false && AppMain.touchState1.X < position.X - center.X * 1.2f && AppMain.touchControls)
 			{
 				speed = -this.speed * speedup;
 			}
@@ -205,7 +205,7 @@ namespace Bounce
 			{
 				speed = (this.speed * speedup * GamePad.GetData(0).AnalogLeftX);
 			}
-			else if (AppMain.touchedThisRound0 && AppMain.touchState1.Y < 200.0f && AppMain.touchedThisRound1 == false && AppMain.touchState1.X > position.X + center.X * 1.2f)
+			else if (AppMain.touchedThisRound0 && AppMain.touchState1.Y < 200.0f && AppMain.touchedThisRound1 == false && AppMain.touchState1.X > position.X + center.X * 1.2f && AppMain.touchControls)
 			{
 				speed = this.speed * speedup;
 			}
@@ -240,7 +240,7 @@ namespace Bounce
 			}
 
 			// For 3D touch
-			if (AppMain.touchedThisRound0 && AppMain.touchedThisRound1 && AppMain.touchedLastRound0 && AppMain.touchedLastRound1)
+			if (AppMain.touchedThisRound0 && AppMain.touchedThisRound1 && AppMain.touchedLastRound0 && AppMain.touchedLastRound1 && AppMain.touchControls == true)
 			{
 				rotation = (touchCollisionAngle(AppMain.touchState1, AppMain.touchState2) -
 				touchCollisionAngle(AppMain.prevtouchState1, AppMain.prevtouchState2)) * 4;

@@ -116,8 +116,14 @@ namespace Bounce
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(ScoreData));
 				StreamReader reader = new StreamReader(SAVE_FILE);
-				scoreData = (ScoreData)serializer.Deserialize(reader);
-				reader.Close();
+				try
+				{
+					scoreData = (ScoreData)serializer.Deserialize(reader);
+				}
+				finally
+				{
+					reader.Close();
+				}
 				// A checksum mismatch falls through to Reset and every entry goes back to its
 				// default.
 				if(scoreData.HashValueCreator()==scoreData.hashvalue)

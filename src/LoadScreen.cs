@@ -84,7 +84,7 @@ namespace Bounce
 				ImageBox_1.Anchors = Anchors.None;
 				ImageBox_1.Visible = true;
 
-				BusyIndicator_1.SetPosition(8018, 8042);
+				BusyIndicator_1.SetPosition(379, 386);
 				BusyIndicator_1.SetSize(48, 48);
 				// Anchoring both Height and Width keeps the 48x48 size fixed if the parent
 				// resizes.

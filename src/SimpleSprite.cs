@@ -106,19 +106,18 @@ namespace Bounce
 			color.G = g;
 			color.B = b;
 			color.A = a;
-			// This only updates the array. Without another SetVertices call the GPU buffer keeps
-			// its old colors.
 			for (int i = 0; i < colors.Length; i += 4) {
 				colors [i] = r;
 				colors [i + 1] = g;
 				colors [i + 2] = b;
 				colors [i + 3] = a;
 			}
+			vertexBuffer.SetVertices (2, colors);
 		}
 
 		/// <summary>
 		/// Takes pixel coordinates and divides them by the texture size. For example, x 32 on a
-		/// 64-wide texture gives 0.5. Like SetColor, this does not re-upload the buffer.
+		/// 64-wide texture gives 0.5. Like SetColor, this re-uploads the buffer.
 		/// </summary>
 		public void SetTextureCoord (float x0, float y0, float x1, float y1)
 		{
@@ -130,6 +129,7 @@ namespace Bounce
 			texcoords [5] = y0 / texture.Height;
 			texcoords [6] = x1 / texture.Width;
 			texcoords [7] = y1 / texture.Height;
+			vertexBuffer.SetVertices (1, texcoords);
 		}
 
 		public void SetTextureCoord (Vector2 topLeft, Vector2 bottomRight)
@@ -139,14 +139,13 @@ namespace Bounce
 
 		public void Render ()
 		{
-			// Each call clears the screen and presents the frame, so only one sprite is visible
-			// per frame.
-			graphics.Clear ();
+			// The caller clears the screen before the frame's sprites and presents the frame after
+			// them, so several sprites can share one frame.
+			graphics.SetVertexBuffer (0, vertexBuffer);
 			graphics.SetShaderProgram (shaderProgram);
 			graphics.SetTexture (0, texture);
 			shaderProgram.SetUniformValue (0, ref unitScreenMatrix);
 			graphics.DrawArrays (DrawMode.TriangleStrip, 0, 4);
-			graphics.SwapBuffers ();
 		}
 
 		static ShaderProgram CreateSimpleSpriteShader ()

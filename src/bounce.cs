@@ -33,7 +33,8 @@ namespace Bounce
             MainPanel = new Panel ();
             MainPanel.Name = "MainPanel";
             // The image is assigned again after the panel is built, so the editor-generated
-            // setting block sets every property in one place.
+            // setting block sets every property in one place. The first image is disposed first.
+            HtpImageBox.Image.Dispose ();
             HtpImageBox.Image = new ImageAsset ("/Application/assets/htp1.png");  // Resetting the source allows it to be updated in the editor.
             HtpImageBox.ImageScaleType = ImageScaleType.Center;  // Resetting the source allows it to be updated in the editor.
             Continue.TextColor = new UIColor (0f,0f,0f,1f);  // Resetting the source allows it to be updated in the editor.
@@ -103,8 +104,9 @@ namespace Bounce
         {
             state += 1;
             // The old image is disposed before the next one is assigned, so only one page image is
-            // held at a time.
-            if (HtpImageBox.Image != null) {
+            // held at a time. The last page stays whole while the scene closes and is disposed when
+            // it opens again.
+            if (HtpImageBox.Image != null && state != 6) {
                 HtpImageBox.Image.Dispose ();
             }
             if (state == 1) {

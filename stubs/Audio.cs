@@ -19,7 +19,7 @@ namespace Sce.PlayStation.Core.Audio
 		public void Play() { }
 	}
 
-	public class Bgm
+	public class Bgm : IDisposable
 	{
 		internal readonly string Name;
 
@@ -30,6 +30,7 @@ namespace Sce.PlayStation.Core.Audio
 		}
 
 		public BgmPlayer CreatePlayer() { return new BgmPlayer(Name); }
+		public void Dispose() { }
 	}
 
 	public class BgmPlayer : IDisposable

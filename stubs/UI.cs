@@ -135,6 +135,7 @@ namespace Sce.PlayStation.HighLevel.UI
 	public class ImageAsset : IDisposable
 	{
 		internal readonly string Name;
+		internal bool Disposed;
 
 		public ImageAsset(string fileName)
 		{
@@ -142,7 +143,7 @@ namespace Sce.PlayStation.HighLevel.UI
 			Name = System.IO.Path.GetFileName(fileName);
 		}
 
-		public void Dispose() { }
+		public void Dispose() { Disposed = true; }
 	}
 
 	public class ImageBox : Widget
@@ -150,7 +151,7 @@ namespace Sce.PlayStation.HighLevel.UI
 		public ImageAsset Image;
 		public ImageScaleType ImageScaleType;
 
-		internal override string Describe() { return "ImageBox " + (Image == null ? "none" : Image.Name); }
+		internal override string Describe() { return "ImageBox " + (Image == null ? "none" : Image.Name + (Image.Disposed ? " disposed" : "")); }
 	}
 
 	public class BusyIndicator : Widget

@@ -90,17 +90,35 @@ namespace Bounce.Tests
 			}
 		}
 
+		/// <summary>What the bat reports for this frame is the move and turn its Update then makes.</summary>
+		void AssertTheBatReportsItsUpdate()
+		{
+			float speed = bat.getSpeed(), turn = bat.getRot();
+			float x = bat.position.X, rotation = bat.rotation;
+			bat.Update(0f);
+			Assert.Equal(bat.position.X - x, speed, 4);
+			Assert.Equal(bat.rotation - rotation, turn, 4);
+		}
+
 		[Fact]
 		public void TheBatReportsTheMoveAndTurnItsUpdateMakes()
 		{
 			foreach (string input in new[] { "press Left", "press Right", "press Up", "press Down", "stick -1 0", "stick 1 0", "stick 0 -1", "stick 0 1" }) {
 				World.Ready();
 				Device.Run(input);
-				float speed = bat.getSpeed(), turn = bat.getRot();
-				float x = bat.position.X, rotation = bat.rotation;
-				bat.Update(0f);
-				Assert.Equal(bat.position.X - x, speed, 4);
-				Assert.Equal(bat.rotation - rotation, turn, 4);
+				AssertTheBatReportsItsUpdate();
+			}
+			// A touch left of the bat, then a two-finger twist, with touch controls on and off.
+			foreach (bool touchControls in new[] { true, false }) {
+				World.Ready();
+				AppMain.touchControls = touchControls;
+				AppMain.touchedThisRound0 = true;
+				AppMain.touchState1 = AppMain.prevtouchState1 = new Vector2(100, 100);
+				AssertTheBatReportsItsUpdate();
+				AppMain.touchedThisRound1 = AppMain.touchedLastRound0 = AppMain.touchedLastRound1 = true;
+				AppMain.prevtouchState2 = new Vector2(300, 100);
+				AppMain.touchState2 = new Vector2(300, 300);
+				AssertTheBatReportsItsUpdate();
 			}
 		}
 

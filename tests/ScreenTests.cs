@@ -35,6 +35,21 @@ namespace Bounce.Tests
 		}
 
 		[Fact]
+		public void HowToPlayOpensAgainWithItsLastPageWhole()
+		{
+			UISystem.SetScene(new TitleUI());
+			World.Tap(746, 347);
+			Scene help = UISystem.CurrentScene;
+			for (int page = 2; page <= 6; page++)
+				World.Tap(480, 515);
+			string showing = null;
+			help.Showing += (sender, e) => showing = Device.Screen();
+			World.Tap(746, 347);
+			Assert.Contains("ImageBox htp5.png 0,0", showing);
+			Assert.Contains("ImageBox htp1.png 0,0", Device.Screen());
+		}
+
+		[Fact]
 		public void EveryTaglineCanShow()
 		{
 			TitleUI title = new TitleUI();

@@ -63,6 +63,7 @@ namespace Bounce.Tests
 			AppMain.challengeGameValues.deaths = 0;
 			AppMain.challengeGameValues.waitForButton = false;
 			AngledWall.collidedthisframe = false;
+			AppMain.touchControls = true;
 			AppMain.touchedThisRound0 = AppMain.touchedThisRound1 = AppMain.touchedLastRound0 = AppMain.touchedLastRound1 = false;
 		}
 
