@@ -120,6 +120,12 @@ namespace Bounce
 				{
 					scoreData = (ScoreData)serializer.Deserialize(reader);
 				}
+				catch (InvalidOperationException)
+				{
+					// A file that does not read as scores, such as one cut short, resets as a
+					// checksum mismatch does.
+					scoreData.Reset();
+				}
 				finally
 				{
 					reader.Close();

@@ -51,6 +51,9 @@ namespace Bounce.Tests
 			loaded = HighScores.LoadData();
 			Assert.Equal(0, loaded.ranking[0]);
 			Assert.Equal("Player", loaded.rankingNames[0]);
+
+			File.WriteAllText("/Documents/hsavedata.dat", "<ScoreData>");
+			Assert.Equal("Player", HighScores.LoadData().rankingNames[0]);
 		}
 
 		[Fact]
