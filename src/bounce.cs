@@ -33,7 +33,8 @@ namespace Bounce
             MainPanel = new Panel ();
             MainPanel.Name = "MainPanel";
             // The image is assigned again after the panel is built, so the editor-generated
-            // setting block sets every property in one place. The first image is disposed first.
+            // setting block sets every property in one place. The image made above is disposed
+            // before it is replaced.
             HtpImageBox.Image.Dispose ();
             HtpImageBox.Image = new ImageAsset ("/Application/assets/htp1.png");  // Resetting the source allows it to be updated in the editor.
             HtpImageBox.ImageScaleType = ImageScaleType.Center;  // Resetting the source allows it to be updated in the editor.
