@@ -125,6 +125,7 @@ namespace Bounce
 					// A file that does not read as scores, such as one cut short, resets as a
 					// checksum mismatch does.
 					scoreData.Reset();
+					return scoreData;
 				}
 				finally
 				{
