@@ -4,7 +4,6 @@ using Sce.PlayStation.Core.Graphics;
 using Sce.PlayStation.Core.Input;
 using Sce.PlayStation.Core.Environment;
 using Sce.PlayStation.HighLevel.UI;
-using System.Threading;
 
 namespace Bounce
 {
@@ -34,18 +33,11 @@ namespace Bounce
 		{
 			if (item is HighScore) {
 				HighScore sampleListItem = item as HighScore;
-				bool lockTaken = false;
-				Ball ball = null;				
-				try{
-					// Holds AppMain.ball's monitor only while reading the name, so it only
-					// excludes code that locks the same object.
-					Monitor.Enter(ball=AppMain.ball , ref lockTaken);
+				// Holds AppMain.ball's monitor only while reading the name, so it only
+				// excludes code that locks the same object.
+				lock(AppMain.ball)
+				{
 				    sampleListItem.NameWidget.Text = AppMain.highscores.challengeRankingNames[item.Index];
-				}
-				finally{
-				    if(lockTaken){
-				      Monitor.Exit(ball);
-                	}
 				}
 				// item.Index indexes challengeRanking directly, so it needs at least as many
 				// entries as the 40 rows below.
