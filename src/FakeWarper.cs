@@ -36,18 +36,18 @@ namespace Bounce
             // Both boxes are shrunk to 80% of their half-extents, so the ball must overlap
             // noticeably before it counts. For example, a center X of 10 gives an edge 8 from the
             // position.
-            float Rte = position.X - center.X * 0.8f;
-            float Ble = ball.Position.X - Ball.center.X * 0.8f;
-            float Rdg = position.X + center.X * 0.8f;
-            float Bdg = ball.Position.X + Ball.center.X * 0.8f;
-            float Btn = position.Y + center.Y * 0.8f;
-            float Bbn = ball.Position.Y + Ball.center.Y * 0.8f;
-            float Rtn = position.Y - center.Y * 0.8f;
-            float Rbn = ball.Position.Y - Ball.center.Y * 0.8f;
+            float xL1 = position.X - center.X * 0.8f;
+            float xL2 = ball.Position.X - Ball.center.X * 0.8f;
+            float xR1 = position.X + center.X * 0.8f;
+            float xR2 = ball.Position.X + Ball.center.X * 0.8f;
+            float yT1 = position.Y + center.Y * 0.8f;
+            float yT2 = ball.Position.Y + Ball.center.Y * 0.8f;
+            float yB1 = position.Y - center.Y * 0.8f;
+            float yB2 = ball.Position.Y - Ball.center.Y * 0.8f;
 			
             // Two boxes overlap unless one lies fully above, below, left or right of the other.
             // Touching edges still count as overlap.
-            if (!(Rtn > Bbn) && !(Btn < Rbn) && !(Rdg < Ble) && !(Rte > Bdg)) {
+            if (!(yB1 > yT2) && !(yT1 < yB2) && !(xR1 < xL2) && !(xL1 > xR2)) {
                 if (!touched) {
                     touched = true;
                     Color = new Vector4 (1, 0, 0, 1);

@@ -52,18 +52,18 @@ namespace Bounce
 			
 			// Both boxes use 80% of the half-size. With center 25, the portal box spans 20 units
 			// on each side of its position.
-			float hbU = position.X - this.center.X * 0.8f;
-			float hbU2 = ball.Position.X - Ball.center.X * 0.8f;
-			float hbR = position.X + this.center.X * 0.8f;
-			float hbR2 = ball.Position.X + Ball.center.X * 0.8f;
+			float xL1 = position.X - this.center.X * 0.8f;
+			float xL2 = ball.Position.X - Ball.center.X * 0.8f;
+			float xR1 = position.X + this.center.X * 0.8f;
+			float xR2 = ball.Position.X + Ball.center.X * 0.8f;
 			
-			float hbD = position.Y + this.center.Y * 0.8f;
-			float hbD2 = ball.Position.Y + Ball.center.Y * 0.8f;
-			float hbL = position.Y - this.center.Y * 0.8f;
-			float hbL2 = ball.Position.Y - Ball.center.Y * 0.8f;
+			float yT1 = position.Y + this.center.Y * 0.8f;
+			float yT2 = ball.Position.Y + Ball.center.Y * 0.8f;
+			float yB1 = position.Y - this.center.Y * 0.8f;
+			float yB2 = ball.Position.Y - Ball.center.Y * 0.8f;
 			
 			// The boxes overlap unless one lies fully beyond the other on some side.
-			if ((hbL > hbD2 || hbD < hbL2 || hbR < hbU2 || hbU > hbR2) == false &&
+			if ((yB1 > yT2 || yT1 < yB2 || xR1 < xL2 || xL1 > xR2) == false &&
 				AppMain.challengeGameValues.enemiesleft < 1)
 			{
 				AppMain.challengeGameValues.waitForButton = true;
