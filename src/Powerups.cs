@@ -62,13 +62,13 @@ namespace Bounce
 				Position = position;
 				// Rotates the pickup's offset by the bat's rotation into the bat's frame, so an
 				// axis-aligned box test works against a tilted bat.
-				float sina = (float) Math.Cos(-Bat.bat.rotation);
-				float cosa = (float) Math.Sin(-Bat.bat.rotation);
+				float cosa = (float) Math.Cos(-Bat.bat.rotation);
+				float sina = (float) Math.Sin(-Bat.bat.rotation);
 				
 				float tx = position.X - Bat.bat.position.X;
 				float ty = position.Y - Bat.bat.position.Y;
 				
-				Vector2 rotpos = new Vector2(tx * sina - ty * cosa, tx * cosa + ty * sina);
+				Vector2 rotpos = new Vector2(tx * cosa - ty * sina, tx * sina + ty * cosa);
 				rotpos = Bat.bat.position - rotpos;
 				
 				// The horizontal half-extent is scaled to 0.7, narrowing the hit box to 0.7 x 119
@@ -188,7 +188,7 @@ namespace Bounce
 				// timer reaches 0.
 				AppMain.gamevalues.pointMultiplier = 2;
 
-				this.powerTime[0]--;
+				this.powerTime [(int)PowerType.DoublePoints]--;
 				if (this.powerTime [(int)PowerType.DoublePoints] == 0) {
 					PowerController.powerActive [(int)PowerType.DoublePoints] = false;
 					AppMain.gamevalues.pointMultiplier = 1;
@@ -205,7 +205,7 @@ namespace Bounce
 				this.label2.Text = "Bat Speedup: " + this.powerTime [(int)PowerType.BatSpeedup];
 				Bat.speedup = 1.5f;
 
-				this.powerTime[2]--;
+				this.powerTime [(int)PowerType.BatSpeedup]--;
 				if (this.powerTime [(int)PowerType.BatSpeedup] == 0) {
 					PowerController.powerActive [(int)PowerType.BatSpeedup] = false;
 					Bat.speedup = 1;
@@ -228,7 +228,7 @@ namespace Bounce
 				}
 				this.label3.Text = "Ball Voodoo: " + this.powerTime [(int)PowerType.BallVoodoo];
 
-				this.powerTime[1]--;
+				this.powerTime [(int)PowerType.BallVoodoo]--;
 				if (this.powerTime [(int)PowerType.BallVoodoo] == 0) {
 					PowerController.powerActive [(int)PowerType.BallVoodoo] = false;
 					this.scene.RemoveChild (this.label3, true);
