@@ -15,7 +15,7 @@ namespace Bounce
 	{
 
 		public static Vector2 center = new Vector2 (25.0f, 25.0f);
-		public Vector2 position = new Vector2 ((float)(AppMain.width / 2), (float)(AppMain.height / 2)); // the position vector variable of the ball sprite.
+		public Vector2 position = new Vector2 (AppMain.width / 2, AppMain.height / 2); // the position vector variable of the ball sprite.
 		public Vector2 velocity;
 		public bool hasBounced = true;
 		public bool wallBounced = true;
@@ -34,7 +34,7 @@ namespace Bounce
 
 			this.TextureInfo = new TextureInfo (texture);
 			System.Random rand = new System.Random ();
-			this.rotation = (float)GameMath.Lerp (0.1f, GameMath.Pi - 0.1f, (float)rand.NextDouble ()); 
+			this.rotation = GameMath.Lerp (0.1f, GameMath.Pi - 0.1f, (float)rand.NextDouble ()); 
 			this.VertexZ = -1;
 
 			// Calculate velocity vector from the starting angle, and normalise it
@@ -78,18 +78,18 @@ namespace Bounce
 					// finely than a whole frame. With 25 steps the replay can run 5/20 of a frame
 					// past where it started.
 					position -= velocity;
-					float matSpeed = Bat.bat.getSpeed();
-					float matRot = Bat.bat.getRot();
-					Bat.bat.position.X -= matSpeed;
-					Bat.bat.rotation -= matRot;
+					float batSpeed = Bat.bat.getSpeed();
+					float batRot = Bat.bat.getRot();
+					Bat.bat.position.X -= batSpeed;
+					Bat.bat.rotation -= batRot;
 					Bat.bat.Position = Bat.bat.position;
 					for(int i = 0; i < 25; i++)
 					{
 
 						position += this.velocity / 20.0f;
 
-						Bat.bat.position.X += matSpeed / 20.0f;
-						Bat.bat.rotation += matRot / 20.0f;
+						Bat.bat.position.X += batSpeed / 20.0f;
+						Bat.bat.rotation += batRot / 20.0f;
 
 						Bat.bat.Position = Bat.bat.position;
 
@@ -113,18 +113,18 @@ namespace Bounce
 				{
 					AppMain.PlaySound("click.wav");
 					position -= velocity;
-					float matSpeed = Bat.bat.getSpeed();
-					float matRot = Bat.bat.getRot();
-					Bat.bat.position.X -= matSpeed;
-					Bat.bat.rotation -= matRot;
+					float batSpeed = Bat.bat.getSpeed();
+					float batRot = Bat.bat.getRot();
+					Bat.bat.position.X -= batSpeed;
+					Bat.bat.rotation -= batRot;
 					Bat.bat.Position = Bat.bat.position;
 					for(int i = 0; i < 25; i++)
 					{
 
 						position += this.velocity / 20.0f;
 
-						Bat.bat.position.X += matSpeed / 20.0f;
-						Bat.bat.rotation += matRot / 20.0f;
+						Bat.bat.position.X += batSpeed / 20.0f;
+						Bat.bat.rotation += batRot / 20.0f;
 
 						Bat.bat.Position = Bat.bat.position;
 
@@ -151,11 +151,11 @@ namespace Bounce
 						// The bat is turned a quarter turn only while MomentumCorrecter runs, so
 						// the bat's movement pushes along the end face. It is turned back right
 						// after.
-						Bat.bat.rotation += 1.5707964f;
+						Bat.bat.rotation += GameMath.HalfPi;
 
 						this.MomentumCorrecter();
 
-						Bat.bat.rotation -= 1.5707964f;
+						Bat.bat.rotation -= GameMath.HalfPi;
 
 						// The angle is taken again after momentum is added, and the velocity is
 						// rebuilt at a fixed speed. Momentum therefore changes only the direction:
@@ -287,7 +287,7 @@ namespace Bounce
 						position = new Vector2(AppMain.width / 2f, AppMain.height / 2f);
 
 						// Generate a new starting angle so that the ball cannot go straight up or down
-						this.rotation = (float)GameMath.Lerp(0.1f, GameMath.Pi - 0.1f, (float)rand.NextDouble());
+						this.rotation = GameMath.Lerp(0.1f, GameMath.Pi - 0.1f, (float)rand.NextDouble());
 					}
 
 					else if (AppMain.challengeGameValues.isChallengeRunning)
@@ -509,7 +509,7 @@ namespace Bounce
 				v1Rot.Y = upY2 + (center.Y * 1.1f);
 				if (bounceGracePeriod)
 				{
-					this.rotation = Bat.bat.rotation - 1.5707964f;
+					this.rotation = Bat.bat.rotation - GameMath.HalfPi;
 				}
 			}
 			else
@@ -517,7 +517,7 @@ namespace Bounce
 				v1Rot.Y = downY2 - (center.Y * 1.1f);
 				if (bounceGracePeriod)
 				{
-					this.rotation = Bat.bat.rotation + 1.5707964f;
+					this.rotation = Bat.bat.rotation + GameMath.HalfPi;
 				}
 			}
 			
@@ -564,11 +564,11 @@ namespace Bounce
 
 		public void ResetBall()
 		{
-			this.Position = new Vector2 ((float)(AppMain.width / 2), (float)(AppMain.height / 2)); // put the sprite in the middle.
+			this.Position = new Vector2 (AppMain.width / 2, AppMain.height / 2); // put the sprite in the middle.
 			this.position = this.Position;
 			// Resets the ball the same way as the constructor: an upward random angle and the
 			// flags ready for a paddle bounce.
-			rotation = (float)GameMath.Lerp (0.1f, GameMath.Pi - 0.1f, (float)new Random ().NextDouble ());
+			rotation = GameMath.Lerp (0.1f, GameMath.Pi - 0.1f, (float)new Random ().NextDouble ());
 			this.velocity = new Vector2 ((float)Math.Cos (this.rotation) * speed, (float)Math.Sin (this.rotation) * speed);
 			this.hasBounced = true;
 			this.wallBounced = true;
