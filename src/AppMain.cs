@@ -112,7 +112,7 @@ namespace Bounce
             scene = new Sce.PlayStation.HighLevel.GameEngine2D.Scene();
             scene.Camera.SetViewFromViewport();
             background.Position = new Vector2(0, 0);
-            background.Quad.S = new Vector2(960, 544);
+            background.Quad.S = new Vector2(width, height);
             scene.AddChild(background);
             // The scene is laid out in a fixed 960x544 space and scaled to the real viewport. If
             // the viewport is also 960x544, the scale is 1.
@@ -574,13 +574,11 @@ namespace Bounce
         
         public static void ChallengeDontSubmitAction(object sender, TouchEventArgs e)
         {
-        	string temp = "Player";
-        	
         	lock(ball)
         	{
         	// When the player chooses not to submit, the score is saved under "Player" with
         	// 1000000 deaths instead of the real count.
-        	HighScores.updateChallenge(1000000, temp, challengeGameValues.level, highscores);
+        	HighScores.updateChallenge(1000000, "Player", challengeGameValues.level, highscores);
         	challengeModeScreen.ButtonShowWorkerOuter();
         	}
         	

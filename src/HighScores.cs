@@ -151,7 +151,7 @@ namespace Bounce
 
 			string swapname;//store a temp name/score
 
-			for (int i = 0; i < 10; i++) 
+			for (int i = 0; i < ScoreData.sizeRanking; i++) 
 			{ 
 
 				if (score > highScores.ranking[i]) 
@@ -182,7 +182,7 @@ namespace Bounce
 			string swapname;//store a temp name/score
 			// Levels 1-10 map to offset 0 and levels 11-20 to offset 5. Only levels 1 to 80 fit
 			// the 40 slots.
-			int offset=(int)((level-1)/10)*5;
+			int offset=((level-1)/10)*5;
 			for (int i = 0; i < 5; i++) 
 			{ 
 
