@@ -147,9 +147,7 @@ namespace Bounce
 				furthestRight = tposition1;
 			}
 
-			float angle = Vector2.Angle(Vector2.UnitX, furthestRight - furthestLeft);
-
-			return angle;
+			return Vector2.Angle(Vector2.UnitX, furthestRight - furthestLeft);
 		}
 
 		private bool collisionChecker(Vector2 tposition)

@@ -36,25 +36,25 @@ namespace Bounce
 			{
 				if(y >= 0)
 				{
-					angle = (float)FMath.Atan(y / x); // First quadrant
+					angle = FMath.Atan(y / x); // First quadrant
 				}
 				else if(y < 0)
 				{
 					// Atan gives a negative value here, and adding 2π moves it into [3π/2, 2π).
 					// For (1, −1), −π/4 + 2π = 7π/4.
-					angle = (float)FMath.Atan(y / x) - -2 * Math.Pi;  // Fourth quadrant
+					angle = FMath.Atan(y / x) - -2 * Math.Pi;  // Fourth quadrant
 				}
 			}
 			else if(x < 0)
 			{
 				if(y >= 0)
 				{
-					angle = (float)(Math.Pi - FMath.Atan(-y / x)); // Second quadrant
+					angle = Math.Pi - FMath.Atan(-y / x); // Second quadrant
 				}
 				else if(y < 0)
 				{
 					// This comes to π + atan(y/x). For (−1, −1), π + π/4 = 5π/4.
-					angle = (float)(-Math.Pi - -1 * FMath.Atan(y / x) - -2 * Math.Pi); // Third quadrant
+					angle = -Math.Pi - -1 * FMath.Atan(y / x) - -2 * Math.Pi; // Third quadrant
 				}
 			}
 			
