@@ -24,7 +24,7 @@ namespace Bounce
 		/// <summary>
 		/// Matches Quad.S below, 82x91, so this must change with the texture size.
 		/// </summary>
-		public Vector2 center = new Vector2((float)41,(float)91/2); // texture size w/h divided in half
+		public Vector2 center = new Vector2(41,91f/2); // texture size w/h divided in half
 		
 		public ChallengeCross(Vector2 pos, Ball ball) : base()
 		{

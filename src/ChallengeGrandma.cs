@@ -21,7 +21,7 @@ namespace Bounce
 		/// <summary>
 		/// Unscaled half-size of the 180x219 texture; scaled by size in the constructor.
 		/// </summary>
-		public Vector2 center = new Vector2((float)90,(float)219/2); // texture size w/h divided in half
+		public Vector2 center = new Vector2(90,219f/2); // texture size w/h divided in half
 		public SpriteList parent;
 		
 		public ChallengeGrandma(Vector2 pos, Ball ball, float size, SpriteList parent) : base()

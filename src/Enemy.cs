@@ -256,7 +256,7 @@ namespace Bounce
             int grandmaTesting = random.Next(0,250);
             if (grandmaTesting == 10)
             {
-                var TestGrandma = new Grandma(new Vector2((float)random.Next(100,AppMain.width * 4 / 5),(float)random.Next(300,AppMain.height * 4 / 5)),ball);
+                var TestGrandma = new Grandma(new Vector2(random.Next(100,AppMain.width * 4 / 5),random.Next(300,AppMain.height * 4 / 5)),ball);
                 TestGrandma.CenterSprite();
                 if (!grandmaSongPlayed)
                 {
@@ -275,7 +275,7 @@ namespace Bounce
             int crossTesting = random.Next(0,3200);
             if (crossTesting == 10)
             {
-                var TestCross = new Cross(new Vector2((float)random.Next(100,AppMain.width * 4 / 5),(float)random.Next(300,AppMain.height * 4 / 5)),ball);
+                var TestCross = new Cross(new Vector2(random.Next(100,AppMain.width * 4 / 5),random.Next(300,AppMain.height * 4 / 5)),ball);
                 TestCross.CenterSprite();
                 if (!crossSongPlayed)
                 {
@@ -293,7 +293,7 @@ namespace Bounce
             // Only one wall exists at a time, and it is held on its own outside Enemies.
             if (crossTesting == 20 && thisWall == null)
             {
-                thisWall = new Wall(new Vector2((float)random.Next(100,AppMain.width * 4 / 5),(float)random.Next(300,AppMain.height * 4 / 5)),ball);
+                thisWall = new Wall(new Vector2(random.Next(100,AppMain.width * 4 / 5),random.Next(300,AppMain.height * 4 / 5)),ball);
                 thisWall.CenterSprite();
                 if (!wallSongPlayed)
                 {

@@ -21,7 +21,7 @@ namespace Bounce
 		/// <summary>
 		/// Half of the 50x50 quad; the hit box extends 20 on each side of center.
 		/// </summary>
-		public Vector2 center = new Vector2((float)25,(float)25); // texture size w/h divided in half
+		public Vector2 center = new Vector2(25,25); // texture size w/h divided in half
 		
 		Exit exit;
 		

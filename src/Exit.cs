@@ -17,7 +17,7 @@ namespace Bounce
 		public static TextureInfo textureInfo;
 		
 		public Vector2 position;
-		public Vector2 center = new Vector2((float)25,(float)25); // texture size w/h divided in half
+		public Vector2 center = new Vector2(25,25); // texture size w/h divided in half
 		
 		public Exit(Vector2 pos) : base()
 		{

@@ -466,9 +466,9 @@ namespace Bounce
                         // life.
                         alive = false;
                         // The ball is moved to the screen centre before the life is taken. The
-                        // integer halves of width and height are cast to float, so an odd width
-                        // drops the half pixel.
-                        ball.SetPosition(new Vector2((float)(AppMain.width / 2), (float)(AppMain.height / 2)));
+                        // halves of width and height are whole numbers, so an odd width drops the
+                        // half pixel.
+                        ball.SetPosition(new Vector2(AppMain.width / 2, AppMain.height / 2));
                         AppMain.gamevalues.lives--;
                         AppMain.PlaySound("buh.wav");
                         // This flag freezes every wall's countdown and collisions; see the check
