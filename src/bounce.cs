@@ -42,8 +42,8 @@ namespace Bounce
             // The font size scales the base size of 25 by the ratio of rwidth to width, so text
             // keeps its proportion on a screen of a different size.
             Continue.TextFont = new UIFont (FontAlias.System, 25 * AppMain.rwidth / AppMain.width, FontStyle.Bold);  // Resetting the source allows it to be updated in the editor.
-            Continue.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.498039215803146f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
-            MainPanel.BackgroundColor = new UIColor (0.600000023841858f, 0.600000023841858f, 0.600000023841858f, 1f);  // Resetting the source allows it to be updated in the editor.
+            Continue.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.49803922f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
+            MainPanel.BackgroundColor = new UIColor (0.6f, 0.6f, 0.6f, 1f);  // Resetting the source allows it to be updated in the editor.
             MainPanel.Clip = true;
             // The children are added in this order, so the Continue button sits above the page
             // image and stays tappable.
@@ -185,17 +185,17 @@ namespace Bounce
             ResumeButton.TextColor = new UIColor (0f,0f,0f,1f);  // Resetting the source allows it to be updated in the editor.
             ResumeButton.TextFont = new UIFont (FontAlias.System, 25 * AppMain.rwidth / AppMain.width, FontStyle.Bold);  // Resetting the source allows it to be updated in the editor.
             ResumeButton.TextTrimming = Sce.PlayStation.HighLevel.UI.TextTrimming.EllipsisWord;  // Resetting the source allows it to be updated in the editor.
-            ResumeButton.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.498039215803146f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
-            ResumeButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.478431373834610f);  // Resetting the source allows it to be updated in the editor.
+            ResumeButton.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.49803922f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
+            ResumeButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.47843137f);  // Resetting the source allows it to be updated in the editor.
             TitleScreenButton.TextColor = new UIColor (0f,0f,0f,1f);  // Resetting the source allows it to be updated in the editor.
             TitleScreenButton.TextFont = new UIFont (FontAlias.System, 25 * AppMain.rwidth / AppMain.width, FontStyle.Bold);  // Resetting the source allows it to be updated in the editor.
-            TitleScreenButton.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.498039215803146f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
-            TitleScreenButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.498039215803146f);  // Resetting the source allows it to be updated in the editor.
+            TitleScreenButton.TextShadow = new TextShadowSettings () { Color = new UIColor (1f, 1f, 1f, 0.49803922f), HorizontalOffset = 2f, VerticalOffset = 2f};  // Resetting the source allows it to be updated in the editor.
+            TitleScreenButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.49803922f);  // Resetting the source allows it to be updated in the editor.
             Label_1.TextColor = new UIColor (0f,0f,0f,1f);  // Resetting the source allows it to be updated in the editor.
             Label_1.Font = new UIFont (FontAlias.System, 48, FontStyle.Bold);  // Resetting the source allows it to be updated in the editor.
             Label_1.LineBreak = Sce.PlayStation.HighLevel.UI.LineBreak.Character;  // Resetting the source allows it to be updated in the editor.
             Label_1.HorizontalAlignment = Sce.PlayStation.HighLevel.UI.HorizontalAlignment.Center;  // Resetting the source allows it to be updated in the editor.
-            Label_1.TextShadow = new TextShadowSettings () { Color = new UIColor (0.5019608f, 0.5019608f, 0.5019608f, 0.498039215803146f), HorizontalOffset = 4f, VerticalOffset = 4f};  // Resetting the source allows it to be updated in the editor.
+            Label_1.TextShadow = new TextShadowSettings () { Color = new UIColor (0.5019608f, 0.5019608f, 0.5019608f, 0.49803922f), HorizontalOffset = 4f, VerticalOffset = 4f};  // Resetting the source allows it to be updated in the editor.
             RootWidget.AddChildLast (ResumeButton);
             RootWidget.AddChildLast (TitleScreenButton);
             RootWidget.AddChildLast (Label_1);
@@ -503,8 +503,8 @@ namespace Bounce
             PauseButton.Name = "PauseButton";
             PauseButton.TextColor = new UIColor (0f,0f,0f,1f);  // Resetting the source allows it to be updated in the editor.
             PauseButton.TextFont = new UIFont (FontAlias.System, 25 * AppMain.rwidth / AppMain.width, FontStyle.Bold);  // Resetting the source allows it to be updated in the editor.
-            PauseButton.TextShadow = new TextShadowSettings () { Color = new UIColor (0.5019608f, 0.5019608f, 0.5019608f, 0.498039215803146f), HorizontalOffset = 5f, VerticalOffset = 5f};  // Resetting the source allows it to be updated in the editor.
-            PauseButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.200000002980232f);  // Resetting the source allows it to be updated in the editor.
+            PauseButton.TextShadow = new TextShadowSettings () { Color = new UIColor (0.5019608f, 0.5019608f, 0.5019608f, 0.49803922f), HorizontalOffset = 5f, VerticalOffset = 5f};  // Resetting the source allows it to be updated in the editor.
+            PauseButton.BackgroundFilterColor = new UIColor (1f, 1f, 1f, 0.2f);  // Resetting the source allows it to be updated in the editor.
             RootWidget.AddChildLast (PauseButton);
             SetWidgetLayout (orientation);
             UpdateLanguage ();
