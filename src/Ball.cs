@@ -340,9 +340,9 @@ namespace Bounce
 
 		}
 
-		public void SetPosition(Vector2 i)
+		public void SetPosition(Vector2 newPosition)
 		{
-			this.position = i;
+			this.position = newPosition;
 			this.Position = position;
 		}
 
@@ -433,31 +433,31 @@ namespace Bounce
 		{
 			// Scales the bat's movement into the ball. With bat speed 10 and a tilt of pi/6, the X
 			// push is 10 * 0.5 * 4 = 20.
-			float x = 4.0f;
+			float momentumScale = 4.0f;
 
 			if ((GamePad.GetData(0).Buttons & GamePadButtons.Left) != 0 || (AppMain.touchedThisRound0 == true && AppMain.touchState1.Y < 200.0f && AppMain.touchState1.X < position.X))
 			{
 
-				this.velocity += (new Vector2(-1.0f * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * x,
-					Bat.bat.speed * (float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * x));
+				this.velocity += (new Vector2(-1.0f * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * momentumScale,
+					Bat.bat.speed * (float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * momentumScale));
 			}
 			else if ((GamePad.GetData(0).Buttons & GamePadButtons.Right) != 0 || (AppMain.touchedThisRound0 == true && AppMain.touchState1.Y < 200.0f && AppMain.touchState1.X > position.X))
 			{
-				this.velocity += (new Vector2(Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * x,
-					Bat.bat.speed * (float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * x));
+				this.velocity += (new Vector2(Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * momentumScale,
+					Bat.bat.speed * (float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * momentumScale));
 			}
 
 			if (GamePad.GetData(0).AnalogLeftX > 0.3f)
 			{
-				this.velocity += (new Vector2(GamePad.GetData(0).AnalogLeftX * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * x,
-					-Math.Abs(GamePad.GetData(0).AnalogLeftX) * Bat.bat.speed * -(float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * x));
+				this.velocity += (new Vector2(GamePad.GetData(0).AnalogLeftX * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * momentumScale,
+					-Math.Abs(GamePad.GetData(0).AnalogLeftX) * Bat.bat.speed * -(float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * momentumScale));
 			}
 			// The left stick pushes the ball the same way as the buttons, scaled by how far the
 			// stick is moved past 0.3.
 			if (GamePad.GetData(0).AnalogLeftX < -0.3f)
 			{
-				this.velocity += (new Vector2(GamePad.GetData(0).AnalogLeftX * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * x,
-					-Math.Abs(GamePad.GetData(0).AnalogLeftX) * Bat.bat.speed * -(float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * x));
+				this.velocity += (new Vector2(GamePad.GetData(0).AnalogLeftX * Bat.bat.speed * (float)Math.Abs(Math.Sin(Bat.bat.rotation)) * momentumScale,
+					-Math.Abs(GamePad.GetData(0).AnalogLeftX) * Bat.bat.speed * -(float)(Math.Abs(Math.Cos(Bat.bat.rotation)) * Math.Abs(Math.Sin(Bat.bat.rotation))) * momentumScale));
 			}
 
 		}
