@@ -23,9 +23,9 @@ namespace Bounce
 		private Scene scene;
 		public Dictionary<int, List<Node>> levelDictionary = null;
 		
-		public ChallengeGameValues (Scene sceen)
+		public ChallengeGameValues (Scene scene)
 		{
-			scene = sceen;
+			this.scene = scene;
 		}
 		
 		/// <summary>

@@ -237,9 +237,8 @@ namespace Bounce
 	static HighScoreTable()
 	{
 		// Built once per process; a section of 10 matches the ten slots read by ListItemUpdater.
-		ListSectionCollection section = new ListSectionCollection();
+		section = new ListSectionCollection();
 		section.Add(new ListSection("Top Ten:", 10));
-		HighScoreTable.section = section;
 	}
 }
 }
